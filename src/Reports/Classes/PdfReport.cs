@@ -1,0 +1,104 @@
+using Model.Entities;
+using System.IO;
+using System.Collections.Generic;
+using System;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+
+namespace Reports
+{
+    public class PdfReport
+    {
+        
+        #region
+
+        private Document doc;
+        private PdfWriter writer;
+        Font standarBoldFont;
+        Font standarRedBoldFont;
+        Font standarWhiteBoldFont;
+        Font standarFont;
+        Font smallFont;
+        Font standarGrayFont;
+        Font titleFontGray;
+
+        public FacturaElectronica Factura { get; set; }
+        public FacturaElectronicaEmisor EmpresaEmisor { get; set; }
+        public FacturaElectronicaReceptor EmpresaReceptor { get; set; }
+        #endregion Properties
+
+        #region Constructors
+
+        public PdfReport(string fileName)
+        {
+            System.IO.FileStream reportStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+            
+            doc = new Document();
+            writer = PdfWriter.GetInstance(doc, reportStream);
+            
+        }
+        #endregion Constructors
+        #region Methods
+
+        public bool create(Imagen logoEmpresa, Imagen logoGalteto)
+        {
+            bool error = true;
+            try
+            {
+                setFonts();
+                setSize();
+
+                //Crear encabezados, pies de pagina para los recibos de consumo
+                PdfReportHeader rptHeader = new PdfReportHeader(standarBoldFont, standarFont);
+                rptHeader.Factura = Factura;
+
+                PdfReportFooter rptFooter = new PdfReportFooter(standarBoldFont, standarFont, standarGrayFont, titleFontGray);
+
+                PdfReportElements PdfCreator = new PdfReportElements(standarFont, standarBoldFont, standarWhiteBoldFont);
+                PdfCreator.Factura = Factura;
+                writer.PageEvent = new PdfEventReport(rptHeader, rptFooter, logoEmpresa.Source, logoGalteto.Source);
+                
+
+                doc.Open();
+
+                #region Linea
+                var table = new PdfPTable(3);
+                doc.Add(table.AddCell(new PdfPCell(new Phrase("", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK)))));
+                #endregion Linea
+
+                //Se crean los elementos del facturaElectronica y se añaden los elementos al documento PDF
+                List<PdfPTable> lstPdfElements = PdfCreator.createElements();
+                foreach (PdfPTable pdfTable in lstPdfElements)
+                {
+                    doc.Add(pdfTable);
+                }
+                            
+                doc.Close();
+            }
+            catch (Exception exc)
+            {
+                error = false;
+                Console.WriteLine("Error: " + exc);
+            }
+            return error;
+        }
+
+        private void setSize()
+        {
+            doc.SetPageSize(PageSize.LETTER);
+            doc.SetMargins(40f, 40f, 130f, 100f);
+        }
+
+        private void setFonts()
+        {
+            standarBoldFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+            standarRedBoldFont = new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.RED);
+            standarWhiteBoldFont = new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK);
+            standarFont = new iTextSharp.text.Font(Font.FontFamily.HELVETICA, 8, Font.NORMAL, BaseColor.BLACK);
+            smallFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+            standarGrayFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, Font.NORMAL, BaseColor.GRAY);
+            titleFontGray = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.BOLD, BaseColor.GRAY);
+        }
+        #endregion Methods
+    }
+}
