@@ -1,0 +1,7 @@
+namespace Model.Entities
+{
+    public class Empresa
+    {
+        public string Nombre { get; set; }
+    }
+}
