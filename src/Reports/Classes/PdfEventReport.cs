@@ -77,13 +77,13 @@ namespace Reports
             headerTemplate.BeginText();
             headerTemplate.SetFontAndSize(bf, 8);
             headerTemplate.SetTextMatrix(60, 0);
-            headerTemplate.ShowText(writer.PageNumber.ToString());
+            headerTemplate.ShowText((writer.PageNumber - 1).ToString());
             headerTemplate.EndText();
 
             footerTemplate.BeginText();
             footerTemplate.SetFontAndSize(bf, 12);
             footerTemplate.SetTextMatrix(0, 0);
-            footerTemplate.ShowText(writer.PageNumber.ToString());
+            footerTemplate.ShowText((writer.PageNumber - 1).ToString());
             footerTemplate.EndText();
         }
     }

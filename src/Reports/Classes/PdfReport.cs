@@ -14,6 +14,7 @@ namespace Reports
 
         private Document doc;
         private PdfWriter writer;
+        private System.IO.FileStream reportStream;
         Font standarBoldFont;
         Font standarRedBoldFont;
         Font standarWhiteBoldFont;
@@ -31,7 +32,7 @@ namespace Reports
 
         public PdfReport(string fileName)
         {
-            System.IO.FileStream reportStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+            reportStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
             
             doc = new Document();
             writer = PdfWriter.GetInstance(doc, reportStream);
@@ -63,7 +64,9 @@ namespace Reports
 
                 #region Linea
                 var table = new PdfPTable(3);
-                doc.Add(table.AddCell(new PdfPCell(new Phrase("", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK)))));
+                var cellLinea = new PdfPCell(new Phrase("", new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.Black)));
+                table.AddCell(cellLinea);
+                doc.Add(cellLinea);
                 #endregion Linea
 
                 //Se crean los elementos del facturaElectronica y se añaden los elementos al documento PDF
@@ -74,6 +77,7 @@ namespace Reports
                 }
                             
                 doc.Close();
+                reportStream.Close(); // the writer of iTextSharp.LGPLv2.Core leaves it open
             }
             catch (Exception exc)
             {
@@ -85,19 +89,19 @@ namespace Reports
 
         private void setSize()
         {
-            doc.SetPageSize(PageSize.LETTER);
+            doc.SetPageSize(PageSize.Letter);
             doc.SetMargins(40f, 40f, 130f, 100f);
         }
 
         private void setFonts()
         {
-            standarBoldFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-            standarRedBoldFont = new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.RED);
-            standarWhiteBoldFont = new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK);
-            standarFont = new iTextSharp.text.Font(Font.FontFamily.HELVETICA, 8, Font.NORMAL, BaseColor.BLACK);
-            smallFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 7, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-            standarGrayFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, Font.NORMAL, BaseColor.GRAY);
-            titleFontGray = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.BOLD, BaseColor.GRAY);
+            standarBoldFont = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            standarRedBoldFont = new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Red);
+            standarWhiteBoldFont = new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black);
+            standarFont = new iTextSharp.text.Font(Font.HELVETICA, 8, Font.NORMAL, BaseColor.Black);
+            smallFont = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 7, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            standarGrayFont = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, Font.NORMAL, BaseColor.Gray);
+            titleFontGray = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12, iTextSharp.text.Font.BOLD, BaseColor.Gray);
         }
         #endregion Methods
     }

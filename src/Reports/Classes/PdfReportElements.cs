@@ -41,7 +41,7 @@ namespace Reports
             cellReceptor.Colspan = 2;
             cellReceptor.Border = 15;
             cellReceptor.PaddingBottom = 3f;
-            cellReceptor.BackgroundColor = BaseColor.LIGHT_GRAY;
+            cellReceptor.BackgroundColor = BaseColor.LightGray;
             var cliente = string.Format("Nombre: {0}\nNumero de cedula juridica: {1}\nCorreo Electrónico: {2}", Factura?.Receptor?.Nombre??"",  Factura?.Receptor?.Identificacion?.Numero ?? "", Factura.Receptor?.CorreoElectronico);
             PdfPCell cellReceptor2 = new PdfPCell(new Phrase(cliente, standarFont));
             cellReceptor2.HorizontalAlignment = 0;
@@ -60,12 +60,12 @@ namespace Reports
             tableDetail.SetWidths(largeTableSizes);
             tableDetail.WidthPercentage = 100f;
             tableDetail.SpacingAfter = 5f;
-            tableDetail.AddCell(new PdfPCell(new Phrase("No. Linea", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
-            tableDetail.AddCell(new PdfPCell(new Phrase("Cantidad", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
-            tableDetail.AddCell(new PdfPCell(new Phrase("UM", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
-            tableDetail.AddCell(new PdfPCell(new Phrase("Descripción", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
-            tableDetail.AddCell(new PdfPCell(new Phrase("Precio Unitario", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
-            tableDetail.AddCell(new PdfPCell(new Phrase("Importe", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
+            tableDetail.AddCell(new PdfPCell(new Phrase("No. Linea", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LightGray, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
+            tableDetail.AddCell(new PdfPCell(new Phrase("Cantidad", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LightGray, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
+            tableDetail.AddCell(new PdfPCell(new Phrase("UM", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LightGray, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
+            tableDetail.AddCell(new PdfPCell(new Phrase("Descripción", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LightGray, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
+            tableDetail.AddCell(new PdfPCell(new Phrase("Precio Unitario", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LightGray, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
+            tableDetail.AddCell(new PdfPCell(new Phrase("Importe", standarWhiteBoldFont)) { BackgroundColor = BaseColor.LightGray, HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_CENTER });
             
 
 
@@ -140,14 +140,14 @@ namespace Reports
         private PdfPTable CrearTablaSellos()
         {
             //Crear la tabla que contiene la seccion de observaciones, resolucion e informacion bancaria
-            Font standarFont = new Font(Font.FontFamily.HELVETICA, 8, Font.NORMAL, BaseColor.BLACK);
+            Font standarFont = new Font(Font.HELVETICA, 8, Font.NORMAL, BaseColor.Black);
             PdfPTable tableTotals = new PdfPTable(6);
             Single[] largeTableSizes = new Single[] { 2f, 2f, 3f, 6f, 3f, 3f };
             tableTotals.SetWidths(largeTableSizes);
             tableTotals.WidthPercentage = 100f;
             tableTotals.SpacingAfter = 5f;
-            PdfPCell cellObs = new PdfPCell(new Phrase("Observaciones", new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
-            cellObs.BackgroundColor =BaseColor.LIGHT_GRAY;
+            PdfPCell cellObs = new PdfPCell(new Phrase("Observaciones", new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black)));
+            cellObs.BackgroundColor =BaseColor.LightGray;
                 cellObs.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellObs.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellObs.Colspan = 6;
@@ -162,8 +162,8 @@ namespace Reports
             cellObs2.Border = 15;
 
 
-            PdfPCell cellResolucion = new PdfPCell(new Phrase("Resolucion", new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
-            cellResolucion.BackgroundColor = BaseColor.LIGHT_GRAY;
+            PdfPCell cellResolucion = new PdfPCell(new Phrase("Resolucion", new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black)));
+            cellResolucion.BackgroundColor = BaseColor.LightGray;
             cellResolucion.HorizontalAlignment = 0;
             cellResolucion.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellResolucion.Colspan = 6;
@@ -180,8 +180,8 @@ namespace Reports
             cellResolucion2.Border = 15;
 
 
-            PdfPCell cellInfBancaria = new PdfPCell(new Phrase("Informacion Bancaria", new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK)));
-            cellInfBancaria.BackgroundColor = BaseColor.LIGHT_GRAY;
+            PdfPCell cellInfBancaria = new PdfPCell(new Phrase("Informacion Bancaria", new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black)));
+            cellInfBancaria.BackgroundColor = BaseColor.LightGray;
             cellInfBancaria.HorizontalAlignment = 0;
             cellInfBancaria.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellInfBancaria.Colspan = 6;
