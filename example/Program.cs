@@ -1,6 +1,7 @@
 using Model.Entities;
 using Reports;
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Example
@@ -15,6 +16,9 @@ namespace Example
             string pdfFile = Path.Combine(folder, "factura.pdf");
             var pdf = new PdfReport(pdfFile) { Factura = factura("Cliente Uno S.A.", "3101000001") };
             Console.WriteLine(pdfFile + ": " + pdf.create(logo, logo));
+
+            Console.WriteLine();
+            new XlsReportHistorial().create(new List<FacturaElectronica> { pdf.Factura, factura("Cliente Dos S.A.", "3101000002") }, logo);
         }
 
         static FacturaElectronica factura(string receptor, string cedula)
