@@ -1,8 +1,10 @@
+using Model.Abstract;
 using Model.Entities;
 using Reports;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Xml.Serialization;
 
 namespace Example
 {
@@ -19,6 +21,14 @@ namespace Example
 
             Console.WriteLine();
             new XlsReportHistorial().create(new List<FacturaElectronica> { pdf.Factura, factura("Cliente Dos S.A.", "3101000002") }, logo);
+
+            Console.WriteLine();
+            var serializer = new XmlSerializer(typeof(ComprobanteXml));
+            var comprobantes = new List<ComprobanteXml>();
+            foreach (string file in Directory.GetFiles(Path.Combine(folder, "cfdi"), "*.xml"))
+                using (var stream = File.OpenRead(file))
+                    comprobantes.Add((ComprobanteXml)serializer.Deserialize(stream));
+            new ReportHistorialFromXml().create(comprobantes, new EmpresaRepository(), logo);
         }
 
         static FacturaElectronica factura(string receptor, string cedula)
@@ -56,5 +66,11 @@ namespace Example
                 Memo = "Gracias por su compra"
             };
         }
+    }
+
+    /// The caller's companies; the program's own repository reads them from its database.
+    class EmpresaRepository : IEmpresaCRRepository
+    {
+        public IEnumerable<Empresa> Empresas { get; } = new[] { new Empresa { Nombre = "Comercial Ejemplo S.A. de C.V." } };
     }
 }
