@@ -22,7 +22,7 @@ namespace Reports
         public void create(List<FacturaElectronica> historial, Imagen img)
         {
             
-            header(historial.FirstOrDefault().Emisor,img);
+            header(historial.FirstOrDefault()?.Emisor,img);
             body(historial);
         }
 
@@ -43,7 +43,7 @@ namespace Reports
             xlsWriter.centerHorizontalRange("A3", "F3");
             xlsWriter.centerHorizontalRange("A4", "F4");
             xlsWriter.centerHorizontalRange("A5", "F5");
-            xlsWriter.writeTextInCell("A2", emisor.Nombre, "");
+            xlsWriter.writeTextInCell("A2", emisor?.Nombre, "");
             xlsWriter.writeTextInCell("A3", "", "");
             xlsWriter.writeTextInCell("A4", "Historial de facturas", "");
             xlsWriter.writeTextInCell("A5", "Fecha: " + DateTime.Now.ToShortDateString(), "MM/DD/YYYY");
@@ -85,7 +85,7 @@ namespace Reports
                     xlsWriter.writeTextInCell("F" + row, "", "");
                     xlsWriter.writeTextInCell("G" + row, "", "");
                     xlsWriter.writeTextInCell("H" + row, "", "");
-                    xlsWriter.writeTextInCell("C" + row, DateTime.Today.ToString(), "MM/DD/YYYY");
+                    xlsWriter.writeTextInCell("C" + row, factura.FechaEmision.ToShortDateString(), "MM/DD/YYYY");
                 }
                 catch (Exception ex)
                 {

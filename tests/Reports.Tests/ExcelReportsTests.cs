@@ -39,7 +39,7 @@ namespace Reports.Tests
             var emisor = new FacturaElectronicaEmisor { Nombre = "Emisor Prueba" };
             var facturas = new List<FacturaElectronica>
             {
-                new FacturaElectronica { Emisor = emisor, Receptor = new FacturaElectronicaReceptor { Nombre = "Receptor Uno" } },
+                new FacturaElectronica { Emisor = emisor, Receptor = new FacturaElectronicaReceptor { Nombre = "Receptor Uno" }, FechaEmision = new DateTime(2026, 11, 2) },
                 new FacturaElectronica { Emisor = emisor, Receptor = new FacturaElectronicaReceptor { Nombre = "Receptor Dos" } }
             };
 
@@ -54,6 +54,16 @@ namespace Reports.Tests
             Assert.Contains("Hoja1!F8: value \"Status\"", sheet);
             Assert.Contains("Hoja1!D9: value \"Receptor Uno\"", sheet);
             Assert.Contains("Hoja1!D10: value \"Receptor Dos\"", sheet);
+            Assert.Contains("Hoja1!C9: value \"" + new DateTime(2026, 11, 2).ToShortDateString() + "\" format \"MM/DD/YYYY\"", sheet);
+        }
+
+        [Fact]
+        public void HistorialOfNoInvoicesShowsTheHeads()
+        {
+            string sheet = printout(() => new XlsReportHistorial().create(new List<FacturaElectronica>(), logo));
+
+            Assert.Contains("Hoja1!A4: value \"Historial de facturas\"", sheet);
+            Assert.DoesNotContain("Hoja1!A9", sheet);
         }
 
         [Fact]
