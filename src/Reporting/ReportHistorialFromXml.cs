@@ -108,10 +108,10 @@ namespace Reports
 
         private string statusSat(ComprobanteXml comprobanteXml, string empresaEmisor_Rfc, string empresaReceptor_Rfc)
         {
-            CFDISat cis = new CFDISat();
-            string ada = cis.getCompleteUUID(empresaEmisor_Rfc, empresaReceptor_Rfc, comprobanteXml.Complemento.TimbreFiscalDigital.UUID, comprobanteXml.total.ToString());
-            StatusAcuse statusAcuseAcuse = cis.getSatus(ada);
-            return statusAcuseAcuse.Estado;
+            CFDISat cfdiSat = new CFDISat();
+            string expresionImpresa = cfdiSat.getCompleteUUID(empresaEmisor_Rfc, empresaReceptor_Rfc, comprobanteXml.Complemento.TimbreFiscalDigital.UUID, comprobanteXml.total.ToString());
+            StatusAcuse statusAcuse = cfdiSat.getSatus(expresionImpresa);
+            return statusAcuse.Estado;
         }
 
     }
