@@ -88,12 +88,12 @@ namespace Reports
             {
                
                 xlsWriter.writeTextInCell("A" + row, comprobante.tipoDeComprobante, "");
-                xlsWriter.writeTextInCell("B" + row, comprobante.Complemento.TimbreFiscalDigital.noCertificadoSAT +"" ?? "","#0");
-                xlsWriter.writeTextInCell("C" + row, comprobante.noCertificado + "" ?? "", "#0");
+                xlsWriter.writeTextInCell("B" + row, comprobante.Complemento.TimbreFiscalDigital.noCertificadoSAT + "","#0");
+                xlsWriter.writeTextInCell("C" + row, comprobante.noCertificado + "", "#0");
                 xlsWriter.writeTextInCell("D" + row, comprobante.fecha.ToShortDateString(), "MM/DD/YYYY");
                 xlsWriter.writeTextInCell("E" + row, comprobante.Complemento.TimbreFiscalDigital.FechaTimbrado.ToShortDateString(), "MM/DD/YYYY");
                 xlsWriter.writeTextInCell("F" + row, comprobante.Complemento.TimbreFiscalDigital.UUID, "");
-                xlsWriter.writeTextInCell("G" + row, comprobante.total.ToString()??"", "");
+                xlsWriter.writeTextInCell("G" + row, comprobante.total.ToString(), "");
                 xlsWriter.writeTextInCell("H" + row, comprobante.Emisor.rfc, "");
                 xlsWriter.writeTextInCell("I" + row, comprobante.Emisor.nombre, "");
                 xlsWriter.writeTextInCell("J" + row, comprobante.Receptor.rfc, "");

@@ -61,13 +61,13 @@ namespace Reports
         {
             var datosEmisor = new PdfPTable(1);
             string telefono = string.Format("Telefono: {0} {1}", Factura?.Emisor?.Telefono?.CodigoPais, Factura?.Emisor?.Telefono?.NumTelefono);
-            datosEmisor.AddCell(getCellStandar("Nombre: " + Factura?.Emisor?.Nombre ?? ""));
+            datosEmisor.AddCell(getCellStandar("Nombre: " + Factura?.Emisor?.Nombre));
             datosEmisor.AddCell(getCellStandar("Numero de cedula juridica: " + Factura?.Emisor?.Identificacion?.Numero));
             datosEmisor.AddCell(getCellStandar("Codigo de provincia: " + Factura?.Emisor?.Ubicacion?.Provincia));
             datosEmisor.AddCell(getCellStandar("Codigo Canton: " + Factura?.Emisor?.Ubicacion?.Canton));
             datosEmisor.AddCell(getCellStandar("Otras Señas: " + Factura?.Emisor?.Ubicacion?.OtrasSenas));
             datosEmisor.AddCell(getCellStandar(telefono));
-            datosEmisor.AddCell(getCellStandar("Correo electronico: " + Factura?.Emisor?.CorreoElectronico ?? ""));
+            datosEmisor.AddCell(getCellStandar("Correo electronico: " + Factura?.Emisor?.CorreoElectronico));
             return datosEmisor;
         }
 
