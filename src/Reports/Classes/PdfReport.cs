@@ -10,7 +10,7 @@ namespace Reports
     public class PdfReport
     {
         
-        #region
+        #region Properties
 
         private Document doc;
         private PdfWriter writer;
@@ -43,7 +43,7 @@ namespace Reports
 
         public bool create(Imagen logoEmpresa, Imagen logoGalteto)
         {
-            bool error = true;
+            bool created = true;
             try
             {
                 setFonts();
@@ -55,8 +55,8 @@ namespace Reports
 
                 PdfReportFooter rptFooter = new PdfReportFooter(standarBoldFont, standarFont, standarGrayFont, titleFontGray);
 
-                PdfReportElements PdfCreator = new PdfReportElements(standarFont, standarBoldFont, standarWhiteBoldFont);
-                PdfCreator.Factura = Factura;
+                PdfReportElements pdfCreator = new PdfReportElements(standarFont, standarBoldFont, standarWhiteBoldFont);
+                pdfCreator.Factura = Factura;
                 writer.PageEvent = new PdfEventReport(rptHeader, rptFooter, logoEmpresa.Source, logoGalteto.Source);
                 
 
@@ -70,7 +70,7 @@ namespace Reports
                 #endregion Linea
 
                 //Se crean los elementos del facturaElectronica y se añaden los elementos al documento PDF
-                List<PdfPTable> lstPdfElements = PdfCreator.createElements();
+                List<PdfPTable> lstPdfElements = pdfCreator.createElements();
                 foreach (PdfPTable pdfTable in lstPdfElements)
                 {
                     doc.Add(pdfTable);
@@ -81,10 +81,10 @@ namespace Reports
             }
             catch (Exception exc)
             {
-                error = false;
+                created = false;
                 Console.WriteLine("Error: " + exc);
             }
-            return error;
+            return created;
         }
 
         private void setSize()
