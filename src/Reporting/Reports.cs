@@ -76,7 +76,7 @@ namespace Reports
             var pdfCell = new PdfPCell(new Phrase(textCell, standarFont));
             pdfCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             pdfCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
-            pdfCell.Border = 0;
+            pdfCell.Border = PdfPCell.NO_BORDER;
             pdfCell.PaddingBottom = 3f;
             return pdfCell;
         }
@@ -85,7 +85,7 @@ namespace Reports
             var pdfCell = new PdfPCell(new Phrase(textCell, standarBoldFont));
             pdfCell.HorizontalAlignment = horizontalAignment; //0=Left, 1=Centre, 2=Right
             pdfCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
-            pdfCell.Border = 1;
+            pdfCell.Border = PdfPCell.TOP_BORDER;
             pdfCell.PaddingBottom = 3f;
             pdfCell.Colspan = colspan;
             return pdfCell;
@@ -95,7 +95,7 @@ namespace Reports
             var pdfCell = new PdfPCell(table);
             pdfCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT; //0=Left, 1=Centre, 2=Right
             pdfCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
-            pdfCell.Border = 0;
+            pdfCell.Border = PdfPCell.NO_BORDER;
             pdfCell.PaddingBottom = 3f;
             pdfCell.Colspan = colspan;
             return pdfCell;
@@ -112,7 +112,7 @@ namespace Reports
                 pdfCell.HorizontalAlignment = PdfPCell.ALIGN_CENTER; //0=Left, 1=Centre, 2=Right
                 pdfCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
                 pdfCell.Colspan = 1;
-                pdfCell.Border = 0;
+                pdfCell.Border = PdfPCell.NO_BORDER;
                 pdfCell.PaddingBottom = 3f;
             }
             catch (Exception ex)

@@ -36,15 +36,15 @@ namespace Reports
             tableReceptor.WidthPercentage = 100f;
             tableReceptor.SpacingAfter = 10f;
             PdfPCell cellReceptor = new PdfPCell(new Phrase("Receptor", standarWhiteBoldFont));
-            cellReceptor.HorizontalAlignment = 0;
+            cellReceptor.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellReceptor.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
             cellReceptor.Colspan = 2;
-            cellReceptor.Border = 15;
+            cellReceptor.Border = PdfPCell.BOX;
             cellReceptor.PaddingBottom = 3f;
             cellReceptor.BackgroundColor = BaseColor.LightGray;
             var cliente = string.Format("Nombre: {0}\nNumero de cedula juridica: {1}\nCorreo Electrónico: {2}", Factura?.Receptor?.Nombre??"",  Factura?.Receptor?.Identificacion?.Numero ?? "", Factura.Receptor?.CorreoElectronico);
             PdfPCell cellReceptor2 = new PdfPCell(new Phrase(cliente, standarFont));
-            cellReceptor2.HorizontalAlignment = 0;
+            cellReceptor2.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellReceptor2.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
             cellReceptor2.Colspan = 2;
             cellReceptor2.PaddingBottom = 3f;
@@ -55,7 +55,7 @@ namespace Reports
             #region Detalle del producto o servicio
             PdfPTable tableDetail = new PdfPTable(6);
             tableDetail.WidthPercentage = 100f;
-            tableDetail.HorizontalAlignment = 1;
+            tableDetail.HorizontalAlignment = Element.ALIGN_CENTER;
             Single[] largeTableSizes = new Single[] { 2f, 2f, 3f, 6f, 3f, 3f };
             tableDetail.SetWidths(largeTableSizes);
             tableDetail.WidthPercentage = 100f;
@@ -111,17 +111,17 @@ namespace Reports
 
 
             PdfPCell cellTotales3 = new PdfPCell(new Phrase(cellTotales, standarFont));
-            cellTotales3.HorizontalAlignment = 0;
+            cellTotales3.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellTotales3.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
             cellTotales3.Colspan = 1;
-            cellTotales3.Border = 15;
+            cellTotales3.Border = PdfPCell.BOX;
             cellTotales3.PaddingBottom = 3f;
 
             PdfPCell cellTotales4 = new PdfPCell(new Phrase(cellTotales2, standarFont));
-            cellTotales4.HorizontalAlignment = 0;
+            cellTotales4.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellTotales4.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
             cellTotales4.Colspan = 1;
-            cellTotales4.Border = 15;
+            cellTotales4.Border = PdfPCell.BOX;
             cellTotales4.PaddingBottom = 3f;
 
             tableTotales.AddCell(cellTotales3);
@@ -152,59 +152,59 @@ namespace Reports
             cellObs.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellObs.Colspan = 6;
             cellObs.PaddingBottom = 3f;
-            cellObs.Border = 15;
+            cellObs.Border = PdfPCell.BOX;
 
             PdfPCell cellObs2 = new PdfPCell(new Phrase(Factura.Memo, standarFont));
-            cellObs2.HorizontalAlignment = 0;
+            cellObs2.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellObs2.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellObs2.Colspan = 6;
             cellObs2.PaddingBottom = 3f;
-            cellObs2.Border = 15;
+            cellObs2.Border = PdfPCell.BOX;
 
 
             PdfPCell cellResolucion = new PdfPCell(new Phrase("Resolucion", new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black)));
             cellResolucion.BackgroundColor = BaseColor.LightGray;
-            cellResolucion.HorizontalAlignment = 0;
+            cellResolucion.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellResolucion.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellResolucion.Colspan = 6;
             cellResolucion.PaddingBottom = 3f;
-            cellResolucion.Border = 15;
+            cellResolucion.Border = PdfPCell.BOX;
 
 
             string resolucion = $"AUTORIZADA MEDIANTE RESOLUCION {Factura?.Normativa?.NumeroResolucion} DE FECHA {Factura?.Normativa?.FechaResolucion} DE LA DIRECCION GENERAL DE TRIBUTACION.\n0000 LITO. IMP. EJEMPLO TEL.: 0000-0000";
             PdfPCell cellResolucion2 = new PdfPCell(new Phrase(resolucion, standarFont));
-            cellResolucion2.HorizontalAlignment = 0;
+            cellResolucion2.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellResolucion2.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellResolucion2.Colspan = 6;
             cellResolucion2.PaddingBottom = 3f;
-            cellResolucion2.Border = 15;
+            cellResolucion2.Border = PdfPCell.BOX;
 
 
             PdfPCell cellInfBancaria = new PdfPCell(new Phrase("Informacion Bancaria", new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black)));
             cellInfBancaria.BackgroundColor = BaseColor.LightGray;
-            cellInfBancaria.HorizontalAlignment = 0;
+            cellInfBancaria.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellInfBancaria.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellInfBancaria.Colspan = 6;
             cellInfBancaria.PaddingBottom = 3f;
-            cellInfBancaria.Border = 15;
+            cellInfBancaria.Border = PdfPCell.BOX;
 
 
             string contentTable1 = "CTA 000000001\nCC 00000000000000001\nIBAN CR00000000000000000001";
             string contentTable2 = "CTA 000000002\nCC 00000000000000002\nIBAN CR00000000000000000002";
             PdfPCell cellInfBancaria2 = new PdfPCell(new Phrase(contentTable1, standarFont));
-            cellInfBancaria2.HorizontalAlignment = 0;
+            cellInfBancaria2.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellInfBancaria2.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellInfBancaria2.Colspan = 3;
             cellInfBancaria2.PaddingBottom = 3f;
-            cellInfBancaria2.Border = 15;
+            cellInfBancaria2.Border = PdfPCell.BOX;
 
 
             PdfPCell cellInfBancaria3 = new PdfPCell(new Phrase(contentTable2, standarFont));
-            cellInfBancaria3.HorizontalAlignment = 0;
+            cellInfBancaria3.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cellInfBancaria3.VerticalAlignment = PdfPCell.ALIGN_CENTER;
             cellInfBancaria3.Colspan = 3;
             cellInfBancaria3.PaddingBottom = 3f;
-            cellInfBancaria3.Border = 15;
+            cellInfBancaria3.Border = PdfPCell.BOX;
 
 
 

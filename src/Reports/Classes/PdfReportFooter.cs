@@ -42,7 +42,7 @@ namespace Reports
             cell11.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             cell11.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell11.Colspan = 5;
-            cell11.Border = 0;
+            cell11.Border = PdfPCell.NO_BORDER;
             cell11.PaddingBottom = 3f;
 
 
@@ -51,7 +51,7 @@ namespace Reports
             cell111.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             cell111.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell111.Colspan = 5;
-            cell111.Border = 0;
+            cell111.Border = PdfPCell.NO_BORDER;
             cell111.PaddingBottom = 3f;
 
 
@@ -60,39 +60,39 @@ namespace Reports
             {
                 cell112 = new PdfPCell(new PdfPCell(logo));
             }
-            cell112.HorizontalAlignment = 0;
+            cell112.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cell112.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell112.Colspan = 1;
-            cell112.Border = 0;
+            cell112.Border = PdfPCell.NO_BORDER;
             cell112.PaddingTop = 3f;
             cell112.PaddingBottom = 3f;
 
             PdfPCell cell12 = new PdfPCell(new Phrase("", standarBoldFont));
-            cell12.HorizontalAlignment = 0;
+            cell12.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cell12.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell12.Colspan = 1;
-            cell12.Border = 0;
+            cell12.Border = PdfPCell.NO_BORDER;
             cell12.PaddingBottom = 3f;
 
             PdfPCell cell13 = new PdfPCell(new Phrase("www.galteto.example", standarFont));
             cell13.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             cell13.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell13.Colspan = 1;
-            cell13.Border = 0;
+            cell13.Border = PdfPCell.NO_BORDER;
             cell13.PaddingBottom = 3f;
 
             PdfPCell cell14 = new PdfPCell(new Phrase("", standarGrayFont));
-            cell14.HorizontalAlignment = 0;
+            cell14.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cell14.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell14.Colspan = 1;
-            cell14.Border = 0;
+            cell14.Border = PdfPCell.NO_BORDER;
             cell14.PaddingBottom = 3f;
 
             PdfPCell cell15 = new PdfPCell(new Phrase("", standarFont));
-            cell15.HorizontalAlignment = 2;
+            cell15.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
             cell15.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell15.Colspan = 1;
-            cell15.Border = 0;
+            cell15.Border = PdfPCell.NO_BORDER;
             cell15.PaddingBottom = 3f;
             
             //Ingresar los elementos y configurar el footer del facturaElectronica
