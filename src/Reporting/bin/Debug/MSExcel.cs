@@ -4,7 +4,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Border interface.
     /// This member supports the .NET Framework infrastructure and is not intended to be used directly from your code.
     /// </summary>
-    [System.Runtime.InteropServices.ComImport(), System.Runtime.InteropServices.Guid("00020854-0000-0000-C000-000000000046"), System.Runtime.InteropServices.InterfaceType(((short)(2))), System.Runtime.InteropServices.TypeIdentifier()]
+    [System.Runtime.InteropServices.ComImport(), System.Runtime.InteropServices.Guid("00020854-0000-0000-C000-000000000046"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch), System.Runtime.InteropServices.TypeIdentifier()]
     public interface Border
     {
         
@@ -46,7 +46,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Font interface.
     /// This member supports the .NET Framework infrastructure and is not intended to be used directly from your code.
     /// </summary>
-    [System.Runtime.InteropServices.ComImport(), System.Runtime.InteropServices.Guid("0002084D-0000-0000-C000-000000000046"), System.Runtime.InteropServices.InterfaceType(((short)(2))), System.Runtime.InteropServices.TypeIdentifier()]
+    [System.Runtime.InteropServices.ComImport(), System.Runtime.InteropServices.Guid("0002084D-0000-0000-C000-000000000046"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch), System.Runtime.InteropServices.TypeIdentifier()]
     public interface Font
     {
         
@@ -88,7 +88,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Shapes interface.
     /// This member supports the .NET Framework infrastructure and is not intended to be used directly from your code.
     /// </summary>
-    [System.Runtime.InteropServices.ComImport(), System.Runtime.InteropServices.Guid("0002443A-0000-0000-C000-000000000046"), System.Reflection.DefaultMemberAttribute("_Default"), System.Runtime.InteropServices.InterfaceType(((short)(2))), System.Runtime.InteropServices.TypeIdentifier()]
+    [System.Runtime.InteropServices.ComImport(), System.Runtime.InteropServices.Guid("0002443A-0000-0000-C000-000000000046"), System.Reflection.DefaultMemberAttribute("_Default"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch), System.Runtime.InteropServices.TypeIdentifier()]
     public interface Shapes : System.Collections.IEnumerable
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime), System.Runtime.InteropServices.DispId(0)]
