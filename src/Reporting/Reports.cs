@@ -80,10 +80,10 @@ namespace Reports
             pdfCell.PaddingBottom = 3f;
             return pdfCell;
         }
-        private PdfPCell getCellBold(string textCell, int colspan=1,int horizontalAignment= PdfPCell.ALIGN_LEFT)
+        private PdfPCell getCellBold(string textCell, int colspan=1,int horizontalAlignment= PdfPCell.ALIGN_LEFT)
         {
             var pdfCell = new PdfPCell(new Phrase(textCell, standarBoldFont));
-            pdfCell.HorizontalAlignment = horizontalAignment; //0=Left, 1=Centre, 2=Right
+            pdfCell.HorizontalAlignment = horizontalAlignment; //0=Left, 1=Centre, 2=Right
             pdfCell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
             pdfCell.Border = PdfPCell.TOP_BORDER;
             pdfCell.PaddingBottom = 3f;
