@@ -2,8 +2,6 @@ using Microsoft.Office.Interop.Excel;
 using System;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
-using Microsoft.CSharp.RuntimeBinder;
 
 namespace Reports
 {
